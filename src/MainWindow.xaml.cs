@@ -1,0 +1,66 @@
+using Reddit_Fractal.Properties;
+using RedditSharp;
+using System;
+using System.Windows;
+
+namespace Reddit_Fractal
+{
+    public partial class MainWindow : Window
+    {
+        public string userName;
+        public string passWord;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            IncorrectPasswordText.Opacity = 0;
+        }
+
+        private void CreateFractalButton_Click(object sender, RoutedEventArgs e)
+        {
+            Console.WriteLine("Generating Fractal!");
+            userName = UserNameBox.Text;
+            passWord = PasswordBox.Password;
+            Console.WriteLine(userName);
+
+            Reddit reddit = new Reddit();
+
+            try
+            {
+                // Any exception from the login request, not only wrong credentials, lands in the
+                // catch and shows the incorrect-password text.
+                reddit.LogIn(userName, passWord, true);
+
+                IncorrectPasswordText.Opacity = 0;
+
+                // Stored before the Fractal window is built, because its field initializer reads
+                // RedditInformation.Reddit.
+                RedditInformation.UserName = userName;
+                RedditInformation.PassWord = passWord;
+                RedditInformation.Reddit = reddit;
+
+                Fractal createFractal = new Fractal();
+                createFractal.Show();
+                // Hidden rather than closed, so this window stays alive and the application keeps
+                // running.
+                Hide();
+            }
+            catch (Exception)
+            {
+                IncorrectPasswordText.Opacity = 100;
+            }
+        }
+
+        private void UserNameBox_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            // Clears on every mouse press, including presses after the user has typed, not only
+            // the first one that removes the placeholder.
+            UserNameBox.Clear();
+        }
+
+        private void PasswordBox_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            PasswordBox.Clear();
+        }
+    }
+}
