@@ -202,8 +202,8 @@ namespace Reddit_Fractal
         }
 
         /// <summary>
-        /// Same pattern as the comment chains, counted by tcurrentDepth1. The block sizes in
-        /// NewTrendingPost1 read currentDepth1, not this counter.
+        /// Same pattern as the comment chains, counted by tcurrentDepth1, which also sizes the
+        /// blocks in NewTrendingPost1.
         /// </summary>
         void TrendingBox1Replicate()
         {
@@ -283,12 +283,10 @@ namespace Reddit_Fractal
             newTrendingBox.TextWrapping = TrendingBox1.TextWrapping;
             newTrendingBox.Text = TrendingBox1.Text;
             // Worked numbers: font 16 × 0.2 = 3.2. Height is 80 × 0.2 × n = 16n, and width is 200
-            // × 0.2 × n = 40n, where n is currentDepth1 when this runs.
+            // × 0.2 × n = 40n, where n is tcurrentDepth1 when this runs, 1 to 11.
             newTrendingBox.FontSize = TrendingBox1.FontSize * sizeMultiplier;
-            // If currentDepth1 is still 0 when this runs, height and width are 0 and the block
-            // takes no space.
-            newTrendingBox.Height = TrendingBox1.Height * sizeMultiplier * currentDepth1;
-            newTrendingBox.Width = TrendingBox1.Width * sizeMultiplier * currentDepth1;
+            newTrendingBox.Height = TrendingBox1.Height * sizeMultiplier * tcurrentDepth1;
+            newTrendingBox.Width = TrendingBox1.Width * sizeMultiplier * tcurrentDepth1;
             newTrendingBox.Opacity = 70;
             newTrendingBox.Background = TrendingBox1.Background;
             newTrendingBox.Foreground = TrendingBox1.Foreground;
@@ -309,8 +307,8 @@ namespace Reddit_Fractal
             newTrendingBox.TextWrapping = TrendingBox2.TextWrapping;
             newTrendingBox.Text = TrendingBox2.Text;
             newTrendingBox.FontSize = TrendingBox2.FontSize * sizeMultiplier;
-            newTrendingBox.Height = TrendingBox2.Height * sizeMultiplier * currentDepth2;
-            newTrendingBox.Width = TrendingBox2.Width * sizeMultiplier * currentDepth2;
+            newTrendingBox.Height = TrendingBox2.Height * sizeMultiplier * tcurrentDepth2;
+            newTrendingBox.Width = TrendingBox2.Width * sizeMultiplier * tcurrentDepth2;
             newTrendingBox.Opacity = 70;
             newTrendingBox.Background = TrendingBox2.Background;
             newTrendingBox.Foreground = TrendingBox2.Foreground;
@@ -329,8 +327,8 @@ namespace Reddit_Fractal
             newTrendingBox.TextWrapping = TrendingBox3.TextWrapping;
             newTrendingBox.Text = TrendingBox3.Text;
             newTrendingBox.FontSize = TrendingBox3.FontSize * sizeMultiplier;
-            newTrendingBox.Height = TrendingBox3.Height * sizeMultiplier * currentDepth3;
-            newTrendingBox.Width = TrendingBox3.Width * sizeMultiplier * currentDepth3;
+            newTrendingBox.Height = TrendingBox3.Height * sizeMultiplier * tcurrentDepth3;
+            newTrendingBox.Width = TrendingBox3.Width * sizeMultiplier * tcurrentDepth3;
             newTrendingBox.Opacity = 70;
             newTrendingBox.Background = TrendingBox3.Background;
             newTrendingBox.Foreground = TrendingBox3.Foreground;
@@ -349,8 +347,8 @@ namespace Reddit_Fractal
             newTrendingBox.TextWrapping = TrendingBox4.TextWrapping;
             newTrendingBox.Text = TrendingBox4.Text;
             newTrendingBox.FontSize = TrendingBox4.FontSize * sizeMultiplier;
-            newTrendingBox.Height = TrendingBox4.Height * sizeMultiplier * currentDepth4;
-            newTrendingBox.Width = TrendingBox4.Width * sizeMultiplier * currentDepth4;
+            newTrendingBox.Height = TrendingBox4.Height * sizeMultiplier * tcurrentDepth4;
+            newTrendingBox.Width = TrendingBox4.Width * sizeMultiplier * tcurrentDepth4;
             newTrendingBox.Opacity = 70;
             newTrendingBox.Background = TrendingBox4.Background;
             newTrendingBox.Foreground = TrendingBox4.Foreground;
