@@ -64,13 +64,9 @@ namespace Reddit_Fractal
             foreach (Post post in Subreddits.Take(4))
             {
                 RedditInformation.trendingSubreddits.Add(post.Title);
-                // Adds at most one comment per post. A post with no comments adds nothing, so
-                // later comments move to earlier boxes and topComments can hold fewer than four
-                // entries. The reads at CommentBox1 to CommentBox4 then throw.
-                foreach (Comment comment in post.Comments.Take(1))
-                {
-                    RedditInformation.topComments.Add(comment.Body);
-                }
+                // One entry per post, so each comment stays beside its post: the first comment's
+                // body, or an empty text for a post with no comments.
+                RedditInformation.topComments.Add(post.Comments.Select(comment => comment.Body).FirstOrDefault() ?? "");
             }
 
             TrendingBox1.Text = RedditInformation.trendingSubreddits[0];
