@@ -258,17 +258,16 @@ namespace Reddit_Fractal
         }
 
         /// <summary>
-        /// This window is only hidden, so it stays alive until the application exits.
-        /// RedditInformation.Reddit keeps the old session until the next successful login replaces
-        /// it.
+        /// This window is closed. RedditInformation.Reddit keeps the old session until the next
+        /// successful login replaces it.
         /// </summary>
         private void LogOutButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // The new login window is shown before this one hides, so at least one window is
-            // always visible.
+            // The new login window is shown before this one closes, so at least one window is
+            // always open and the application keeps running.
             MainWindow mainWindow = new MainWindow();
             mainWindow.Show();
-            Hide();
+            Close();
         }
 
         //new block generation

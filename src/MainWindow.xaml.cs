@@ -41,9 +41,8 @@ namespace Reddit_Fractal
 
                 Fractal createFractal = new Fractal();
                 createFractal.Show();
-                // Hidden rather than closed, so this window stays alive and the application keeps
-                // running.
-                Hide();
+                // Closed after the Fractal window is shown, so the application keeps running.
+                Close();
             }
             catch (Exception)
             {
