@@ -52,9 +52,11 @@ namespace Reddit_Fractal
 
         private void UserNameBox_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            // Clears on every mouse press, including presses after the user has typed, not only
-            // the first one that removes the placeholder.
-            UserNameBox.Clear();
+            // Clears only the placeholder, so a press after the user has typed keeps the name.
+            if (UserNameBox.Text == "Username")
+            {
+                UserNameBox.Clear();
+            }
         }
 
         private void PasswordBox_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
