@@ -1,6 +1,7 @@
 using Reddit_Fractal.Properties;
 using RedditSharp;
 using System;
+using System.Security.Authentication;
 using System.Windows;
 
 namespace Reddit_Fractal
@@ -27,8 +28,8 @@ namespace Reddit_Fractal
 
             try
             {
-                // Any exception from the login request, not only wrong credentials, lands in the
-                // catch and shows the incorrect-password text.
+                // A refused login shows the incorrect-password text; any other failure shows its
+                // own message.
                 reddit.LogIn(userName, passWord, true);
 
                 IncorrectPasswordText.Opacity = 0;
@@ -44,9 +45,13 @@ namespace Reddit_Fractal
                 // Closed after the Fractal window is shown, so the application keeps running.
                 Close();
             }
-            catch (Exception)
+            catch (AuthenticationException)
             {
                 IncorrectPasswordText.Opacity = 100;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
