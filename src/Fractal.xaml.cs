@@ -282,7 +282,7 @@ namespace Reddit_Fractal
             newTrendingBox.FontSize = TrendingBox1.FontSize * sizeMultiplier;
             newTrendingBox.Height = TrendingBox1.Height * sizeMultiplier * tcurrentDepth1;
             newTrendingBox.Width = TrendingBox1.Width * sizeMultiplier * tcurrentDepth1;
-            newTrendingBox.Opacity = 70;
+            newTrendingBox.Opacity = 0.7;
             newTrendingBox.Background = TrendingBox1.Background;
             newTrendingBox.Foreground = TrendingBox1.Foreground;
 
@@ -304,7 +304,7 @@ namespace Reddit_Fractal
             newTrendingBox.FontSize = TrendingBox2.FontSize * sizeMultiplier;
             newTrendingBox.Height = TrendingBox2.Height * sizeMultiplier * tcurrentDepth2;
             newTrendingBox.Width = TrendingBox2.Width * sizeMultiplier * tcurrentDepth2;
-            newTrendingBox.Opacity = 70;
+            newTrendingBox.Opacity = 0.7;
             newTrendingBox.Background = TrendingBox2.Background;
             newTrendingBox.Foreground = TrendingBox2.Foreground;
 
@@ -324,7 +324,7 @@ namespace Reddit_Fractal
             newTrendingBox.FontSize = TrendingBox3.FontSize * sizeMultiplier;
             newTrendingBox.Height = TrendingBox3.Height * sizeMultiplier * tcurrentDepth3;
             newTrendingBox.Width = TrendingBox3.Width * sizeMultiplier * tcurrentDepth3;
-            newTrendingBox.Opacity = 70;
+            newTrendingBox.Opacity = 0.7;
             newTrendingBox.Background = TrendingBox3.Background;
             newTrendingBox.Foreground = TrendingBox3.Foreground;
 
@@ -344,7 +344,7 @@ namespace Reddit_Fractal
             newTrendingBox.FontSize = TrendingBox4.FontSize * sizeMultiplier;
             newTrendingBox.Height = TrendingBox4.Height * sizeMultiplier * tcurrentDepth4;
             newTrendingBox.Width = TrendingBox4.Width * sizeMultiplier * tcurrentDepth4;
-            newTrendingBox.Opacity = 70;
+            newTrendingBox.Opacity = 0.7;
             newTrendingBox.Background = TrendingBox4.Background;
             newTrendingBox.Foreground = TrendingBox4.Foreground;
 
@@ -366,12 +366,12 @@ namespace Reddit_Fractal
             newCommentBox.FontSize = CommentBox1.FontSize * sizeMultiplier;
             newCommentBox.Height = CommentBox1.Height * sizeMultiplier * currentDepth1;
             newCommentBox.Width = CommentBox1.Width * sizeMultiplier * currentDepth1;
-            newCommentBox.Opacity = 70;
+            newCommentBox.Opacity = 0.7;
             newCommentBox.Background = CommentBox1.Background;
             newCommentBox.Foreground = CommentBox1.Foreground;
 
             // All eleven copies anchor at the same point. Each is larger than the last and drawn
-            // over it, so only the rims of earlier ones can show.
+            // over it at 70% opacity, so earlier ones show through.
             newCommentBox.Margin = new Thickness(645, 300, 0, 0);
             newCommentBox.HorizontalAlignment = CommentBox1.HorizontalAlignment;
             newCommentBox.VerticalAlignment = CommentBox1.VerticalAlignment;
@@ -390,7 +390,7 @@ namespace Reddit_Fractal
             newCommentBox.FontSize = CommentBox2.FontSize;
             newCommentBox.Height = CommentBox2.Height * sizeMultiplier;
             newCommentBox.Width = CommentBox2.Width * sizeMultiplier * currentDepth2;
-            newCommentBox.Opacity = 70;
+            newCommentBox.Opacity = 0.7;
             newCommentBox.Background = CommentBox2.Background;
             newCommentBox.Foreground = CommentBox2.Foreground;
 
@@ -412,7 +412,7 @@ namespace Reddit_Fractal
             newCommentBox.FontSize = CommentBox3.FontSize;
             newCommentBox.Height = CommentBox3.Height * sizeMultiplier;
             newCommentBox.Width = CommentBox3.Width * sizeMultiplier * currentDepth3;
-            newCommentBox.Opacity = 70;
+            newCommentBox.Opacity = 0.7;
             newCommentBox.Background = CommentBox3.Background;
             newCommentBox.Foreground = CommentBox3.Foreground;
 
@@ -433,7 +433,7 @@ namespace Reddit_Fractal
             newCommentBox.FontSize = CommentBox4.FontSize;
             newCommentBox.Height = CommentBox4.Height * sizeMultiplier;
             newCommentBox.Width = CommentBox4.Width * sizeMultiplier * currentDepth4;
-            newCommentBox.Opacity = 70;
+            newCommentBox.Opacity = 0.7;
             newCommentBox.Background = CommentBox4.Background;
             newCommentBox.Foreground = CommentBox4.Foreground;
 
