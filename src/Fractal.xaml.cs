@@ -170,7 +170,7 @@ namespace Reddit_Fractal
             Console.WriteLine("New Commentbox3 created");
             currentDepth3++;
             Random rnd = new Random();
-            NewCommentblock3();
+            NewCommentBlock3();
 
             if (currentDepth3 <= depth)
             {
@@ -402,7 +402,7 @@ namespace Reddit_Fractal
             LayoutRoot.Children.Add(newCommentBox);
         }
 
-        public void NewCommentblock3()
+        public void NewCommentBlock3()
         {
             TextBlock newCommentBox = new TextBlock();
             newCommentBox.FontFamily = CommentBox3.FontFamily;
