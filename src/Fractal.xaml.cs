@@ -55,7 +55,7 @@ namespace Reddit_Fractal
             // The lists are static and outlive this window, so without clearing, a second login
             // would append after the first login's posts and the indexes below would show old
             // data.
-            RedditInformation.trendingSubreddits.Clear();
+            RedditInformation.trendingPosts.Clear();
             RedditInformation.topComments.Clear();
 
             var Subreddits = reddit.FrontPage.Hot;
@@ -63,16 +63,16 @@ namespace Reddit_Fractal
             // present, or they throw ArgumentOutOfRangeException.
             foreach (Post post in Subreddits.Take(4))
             {
-                RedditInformation.trendingSubreddits.Add(post.Title);
+                RedditInformation.trendingPosts.Add(post.Title);
                 // One entry per post, so each comment stays beside its post: the first comment's
                 // body, or an empty text for a post with no comments.
                 RedditInformation.topComments.Add(post.Comments.Select(comment => comment.Body).FirstOrDefault() ?? "");
             }
 
-            TrendingBox1.Text = RedditInformation.trendingSubreddits[0];
-            TrendingBox2.Text = RedditInformation.trendingSubreddits[1];
-            TrendingBox3.Text = RedditInformation.trendingSubreddits[2];
-            TrendingBox4.Text = RedditInformation.trendingSubreddits[3];
+            TrendingBox1.Text = RedditInformation.trendingPosts[0];
+            TrendingBox2.Text = RedditInformation.trendingPosts[1];
+            TrendingBox3.Text = RedditInformation.trendingPosts[2];
+            TrendingBox4.Text = RedditInformation.trendingPosts[3];
 
             CommentBox1.Text = RedditInformation.topComments[0];
             CommentBox2.Text = RedditInformation.topComments[1];

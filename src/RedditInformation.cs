@@ -13,7 +13,7 @@ namespace Reddit_Fractal
         /// field initializer.
         /// </summary>
         public static Reddit Reddit;
-        public static List<string> trendingSubreddits = new List<string>();
+        public static List<string> trendingPosts = new List<string>();
         public static List<string> topComments = new List<string>();
     }
 }
