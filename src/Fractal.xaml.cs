@@ -58,10 +58,9 @@ namespace Reddit_Fractal
             RedditInformation.trendingPosts.Clear();
             RedditInformation.topComments.Clear();
 
-            var Subreddits = reddit.FrontPage.Hot;
             // Take(4) caps the list at four titles. The four index reads below need all four to be
             // present, or they throw ArgumentOutOfRangeException.
-            foreach (Post post in Subreddits.Take(4))
+            foreach (Post post in reddit.FrontPage.Hot.Take(4))
             {
                 RedditInformation.trendingPosts.Add(post.Title);
                 // One entry per post, so each comment stays beside its post: the first comment's
