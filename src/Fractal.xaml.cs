@@ -33,7 +33,7 @@ namespace Reddit_Fractal
         public int randomChance = 3;
 
         /// <summary>
-        /// One counter per box. The shown code never resets them, so each window instance starts
+        /// One counter per box. Nothing resets them, so each window instance starts
         /// from 0 only because a new Fractal is built on every login.
         /// </summary>
         public int currentDepth1 = 0;
